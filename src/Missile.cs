@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class Missile : MonoBehaviour {
+	public int atk;
+}

@@ -1,0 +1,4 @@
+namespace Mivolia.VPaint {
+	public class VPaintLayer {
+	}
+}
