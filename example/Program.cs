@@ -77,7 +77,7 @@ public class Program {
 		control pad = easy.GetComponent<control> ();
 		foreach (string key in new[] { "haut", "droite", "bas", "-haut", "-droite", "-next" }) {
 			if (key[0] == '-') EasyButton.release (key.Substring (1)); else EasyButton.hold (key);
-			Console.WriteLine ($"{key}: {pad.vertical}, {pad.horizontal}, level {Application.loadedLevelName}, {count ("Game")}");
+			Console.WriteLine ($"{key}: axes {pad.vertical}/{pad.horizontal}, level {Application.loadedLevelName}, Game {count ("Game")}");
 		}
 	}
 }
