@@ -26,7 +26,7 @@ public class Base : MonoBehaviour {
 		if (!Easy.me.end) {
 			Easy.me.score += me.atk;
 		}
-		if (life <= 0) {
+		if (life <= 0 && life + me.atk > 0) {
 			Easy.me.StartCoroutine ("finish");
 			if( prefab_destroy != null){
 				GameObject expo = Instantiate(prefab_destroy,this.gameObject.transform.position,this.gameObject.transform.rotation) as GameObject;

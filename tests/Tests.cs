@@ -25,9 +25,8 @@ public class Tests {
 		home.takedmg (Program.missile (1));
 		Assert.Equal ((0, 1000, true, 2), (home.life, easy.score, easy.end, Program.count ("boom")));
 		Program.run (2);
-		Assert.Equal (1, Program.count ("boom"));
 		home.takedmg (Program.missile (5));
-		Assert.Equal (1000, easy.score);
+		Assert.Equal ((1000, 1), (easy.score, Program.count ("boom")));
 		home.repair ();
 		Assert.Equal ((1000, false), (home.life, home.Heal.activeSelf));
 	}
