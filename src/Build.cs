@@ -24,7 +24,7 @@ public class Build : MonoBehaviour {
 		}
 		build_sfx = Resources.Load("Smoke") as GameObject;
 
-		GameObject buildfx = Instantiate(build_sfx,new Vector3(this.transform.position.x,5,this.transform.position.z),Quaternion.identity) as GameObject;
+		Instantiate(build_sfx,new Vector3(this.transform.position.x,5,this.transform.position.z),Quaternion.identity);
 		obj = Instantiate(Resources.Load("sprite"), transform.position, Quaternion.identity) as GameObject;
 			sprite = obj.transform.Find("SpriteRenderer").GetComponent<SpriteRenderer>();
 		sprite.sprite = texture;
@@ -80,11 +80,11 @@ public class Build : MonoBehaviour {
 				if(player){ Easy.me.riam.food += Easy.me.riam.star;Easy.me.son_craft.Play();} else if( !player ){ Easy.me.ryou.food += Easy.me.ryou.star;}
 			} else if (build == 3) {
 				// Builds 3 to 5 spawn their unit at pos for either side.
-				GameObject spawn = Instantiate (craft, pos.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (craft, pos.transform.position, Quaternion.identity);
 			} else if (build == 4) {
-				GameObject spawn = Instantiate (craft, pos.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (craft, pos.transform.position, Quaternion.identity);
 			} else if (build == 5) {
-				GameObject spawn = Instantiate (craft, pos.transform.position, Quaternion.identity) as GameObject;
+				Instantiate (craft, pos.transform.position, Quaternion.identity);
 			} else if (build == 6) {
 				if(player){ Easy.me.riam.atk ++;Easy.me.son_craft.Play();} else if( !player ){ Easy.me.ryou.atk++;}
 			} else if (build == 7) {
@@ -147,9 +147,7 @@ public class Build : MonoBehaviour {
 	}
 	public bool cost ()
 	{
-		bool temp =false;
-
-		return temp;
+		return false;
 	}
 
 
