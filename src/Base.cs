@@ -20,13 +20,13 @@ public class Base : MonoBehaviour {
 		Heal.SetActive (false);
 		life = 1000;
 	}
-	public void takedmg(Missile me){
-		life -= me.atk;
+	public void takedmg(Missile missile){
+		life -= missile.atk;
 		// Damage adds score only while the match is running.
 		if (!Easy.me.end) {
-			Easy.me.score += me.atk;
+			Easy.me.score += missile.atk;
 		}
-		if (life <= 0 && life + me.atk > 0) {
+		if (life <= 0 && life + missile.atk > 0) {
 			Easy.me.StartCoroutine ("finish");
 			if( prefab_destroy != null){
 				GameObject expo = Instantiate(prefab_destroy,this.gameObject.transform.position,this.gameObject.transform.rotation) as GameObject;

@@ -132,11 +132,11 @@ public class Build : MonoBehaviour {
 		}
 	}
 
-	public void takedmg(Missile me){
+	public void takedmg(Missile missile){
 		Debug.Log (" Build Take Dmg");
 		// The missile is removed on every hit, whatever life remains.
-		Destroy (me.gameObject);
-		stat.life-=me.atk;
+		Destroy (missile.gameObject);
+		stat.life-=missile.atk;
 		if (stat.life <= 0) {
 			Easy.me.build_destroy (this);
 			Destroy (this.gameObject);
